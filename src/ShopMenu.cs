@@ -1162,6 +1162,7 @@ public class ShopMenu : MonoBehaviour
         // the editor or on other platforms.
         AndroidJavaClass ins = new AndroidJavaClass("com.pmads.ADManager");
         ins.CallStatic("showNewsFeed");
+        Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = HandleShowResult });
     }
 
     /// <summary>
