@@ -429,7 +429,7 @@ public class ShopMenu : MonoBehaviour
                 PlayerMeshMenu.GetComponent<Renderer>().material.mainTexture = skins[12];
                 kruk.SetActive(false);
                 cap.SetActive(false);
-                spectate.SetActive(true);
+                spectate.SetActive(false);
                 hair.SetActive(true);
                 hair.GetComponent<Renderer>().material.mainTexture = skins[12];
                 krukMenu.SetActive(false);
@@ -442,7 +442,7 @@ public class ShopMenu : MonoBehaviour
                 PlayerMeshMenu.GetComponent<Renderer>().material.mainTexture = skins[13];
                 kruk.SetActive(false);
                 cap.SetActive(false);
-                spectate.SetActive(true);
+                spectate.SetActive(false);
                 hair.SetActive(false);
                 krukMenu.SetActive(false);
                 capMenu.SetActive(false);
@@ -454,7 +454,7 @@ public class ShopMenu : MonoBehaviour
                 PlayerMeshMenu.GetComponent<Renderer>().material.mainTexture = skins[14];
                 kruk.SetActive(false);
                 cap.SetActive(false);
-                spectate.SetActive(true);
+                spectate.SetActive(false);
                 hair.SetActive(true);
                 hair.GetComponent<Renderer>().material.mainTexture = skins[14];
                 krukMenu.SetActive(false);
