@@ -29,6 +29,16 @@ public class ShopMenuTests
         shop.gameObject.SendMessage("Update");
     }
 
+    /// <summary>Opens the shop and steps to skin 2, as the player does.</summary>
+    static ShopMenu PreviewSkin2()
+    {
+        ShopMenu shop = Run(ShopScene.LoadMenu());
+        shop.isMenuOn();
+        shop.rRow();
+        Frame(shop);
+        return shop;
+    }
+
     static Texture Skin(GameObject model)
     {
         return model.GetComponent<Renderer>().material.mainTexture;
@@ -68,10 +78,7 @@ public class ShopMenuTests
     [Fact]
     public void BrowsingPreviewsASkinWithItsPriceAndClosingPutsTheWornSkinBack()
     {
-        ShopMenu shop = Run(ShopScene.LoadMenu());
-        shop.isMenuOn();
-        shop.rRow();
-        Frame(shop);
+        ShopMenu shop = PreviewSkin2();
         Assert.Same(shop.skins[1], Skin(shop.PlayerMesh));
         Assert.True(shop.buyBtn.activeSelf);
         Assert.Equal("10 000", shop.price.text);
@@ -85,10 +92,7 @@ public class ShopMenuTests
     public void BuyingPaysThePriceAndOffersSelect()
     {
         ProtectedPrefs.SetInt("Coins", 12000);
-        ShopMenu shop = Run(ShopScene.LoadMenu());
-        shop.isMenuOn();
-        shop.rRow();
-        Frame(shop);
+        ShopMenu shop = PreviewSkin2();
         shop.BuyButton();
         Assert.Equal(2000, ProtectedPrefs.GetInt("Coins"));
         Assert.Equal(1, ProtectedPrefs.GetInt("Character2"));
@@ -103,10 +107,7 @@ public class ShopMenuTests
     public void SelectingAnOwnedSkinWearsIt()
     {
         ProtectedPrefs.SetInt("Character2", 1);
-        ShopMenu shop = Run(ShopScene.LoadMenu());
-        shop.isMenuOn();
-        shop.rRow();
-        Frame(shop);
+        ShopMenu shop = PreviewSkin2();
         shop.SelectButton();
         Frame(shop);
         Assert.Equal(2, ProtectedPrefs.GetInt("Player"));
@@ -191,10 +192,7 @@ public class ShopMenuTests
     public void AShortBalanceBuysNothing()
     {
         ProtectedPrefs.SetInt("Coins", 9999);
-        ShopMenu shop = Run(ShopScene.LoadMenu());
-        shop.isMenuOn();
-        shop.rRow();
-        Frame(shop);
+        ShopMenu shop = PreviewSkin2();
         shop.BuyButton();
         Assert.Equal(9999, ProtectedPrefs.GetInt("Coins"));
         Assert.Equal(0, ProtectedPrefs.GetInt("Character2"));
