@@ -85,7 +85,6 @@ public static class Program
 
     static string Texture(GameObject model)
     {
-        Texture texture = model.GetComponent<Renderer>().material.mainTexture;
-        return model.name + " " + (texture == null ? "blank" : texture.name);
+        return model.name + " " + model.GetComponent<Renderer>().material.mainTexture.name;
     }
 }

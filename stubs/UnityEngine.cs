@@ -51,7 +51,7 @@ namespace UnityEngine
         /// <summary>Calls the method of that name, private ones too, on each component that has it.</summary>
         public void SendMessage(string methodName)
         {
-            foreach (Component component in components.ToArray())
+            foreach (Component component in components)
                 Call(component, methodName);
         }
 
@@ -71,7 +71,6 @@ namespace UnityEngine
         public override string name
         {
             get { return gameObject.name; }
-            set { gameObject.name = value; }
         }
 
         public T GetComponent<T>() where T : Component
