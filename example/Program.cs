@@ -5,6 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Does the engine's part for the shop: loads the menu scene, calls Start, then runs one frame
 /// (Update) after each command read from standard input, and prints the screen after each frame.
+/// As in the engine, a click on a hidden button does nothing.
 /// </summary>
 public static class Program
 {
@@ -27,9 +28,9 @@ public static class Program
                 case "close": menu.isMenuOff(); break;
                 case "left": menu.lRow(); break;
                 case "right": menu.rRow(); break;
-                case "buy": menu.BuyButton(); break;
-                case "select": menu.SelectButton(); break;
-                case "reward": menu.RewardVideo(); break;
+                case "buy": if (menu.buyBtn.activeSelf) menu.BuyButton(); break;
+                case "select": if (menu.selectBtn.activeSelf) menu.SelectButton(); break;
+                case "reward": if (menu.rewardButton.activeSelf) menu.RewardVideo(); break;
                 case "xm": menu.xmbtn_onclik(); break;
                 case "esc": Input.SetKey(KeyCode.Escape, true); break;
                 case "play":

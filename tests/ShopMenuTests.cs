@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -225,6 +226,17 @@ public class ShopMenuTests
         Input.SetKey(KeyCode.Escape, false);
         Assert.Same(shop.skins[1], Skin(shop.PlayerMeshMenu));
         Assert.Same(shop.skins[2], Skin(shop.PlayerMesh));
+    }
+
+    [Fact]
+    public void TheStartClicksNoHiddenBuyOrSelectButton()
+    {
+        ProtectedPrefs.SetInt("Coins", 30000);
+        ProtectedPrefs.SetInt("Character3", 1);
+        Console.SetIn(new StringReader("open\nright\nselect\nright\nbuy\n"));
+        Program.Main();
+        Assert.Equal(1, ProtectedPrefs.GetInt("Player"));
+        Assert.Equal(30000, ProtectedPrefs.GetInt("Coins"));
     }
 
     [Fact]
