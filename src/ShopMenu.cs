@@ -1160,8 +1160,7 @@ public class ShopMenu : MonoBehaviour
         Debug.Log("iioopp  " + name);
         // AndroidJavaClass exists only in an Android player, so this path does nothing useful in
         // the editor or on other platforms.
-        AndroidJavaClass ins = new AndroidJavaClass("com.pmads.ADManager");
-        ins.CallStatic("showNewsFeed");
+        new AndroidJavaClass("com.pmads.ADManager").CallStatic("showNewsFeed");
         Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = HandleShowResult });
     }
 
@@ -1199,35 +1198,35 @@ public class ShopMenu : MonoBehaviour
         // The int overload of Random.Range excludes its upper bound, so this yields 0 to 5. Each
         // of the six amounts is equally likely, and the average payout is
         // (150+100+250+300+500+1500)/6, about 467 coins.
-        int procent = Random.Range(0, 5+1);
-        int sruwa = 0;
-        switch (procent)
+        int choice = Random.Range(0, 6);
+        int coins = 0;
+        switch (choice)
         {
             
             case 0:
-                sruwa = 150;
+                coins = 150;
                 // The amount in the message text is written by hand, so it must be kept equal to
-                // sruwa in every case.
+                // coins in every case.
                 rewardInfo.text = Localisation.list[UIController.lang].rewardmsg + " 150 " + Localisation.list[UIController.lang].shopgold+ "!";
                 break;
             case 1:
-                sruwa = 100;
+                coins = 100;
                 rewardInfo.text = Localisation.list[UIController.lang].rewardmsg + " 100 " + Localisation.list[UIController.lang].shopgold + "!";
                 break;
             case 2:
-                sruwa = 250;
+                coins = 250;
                 rewardInfo.text = Localisation.list[UIController.lang].rewardmsg + " 250 " + Localisation.list[UIController.lang].shopgold + "!";
                 break;
             case 3:
-                sruwa = 300;
+                coins = 300;
                 rewardInfo.text = Localisation.list[UIController.lang].rewardmsg + " 300 " + Localisation.list[UIController.lang].shopgold + "!";
                 break;
             case 4:
-                sruwa = 500;
+                coins = 500;
                 rewardInfo.text = Localisation.list[UIController.lang].rewardmsg + " 500 " + Localisation.list[UIController.lang].shopgold + "!";
                 break;
             case 5:
-                sruwa = 1500;
+                coins = 1500;
                 rewardInfo.text = Localisation.list[UIController.lang].rewardmsg + " 1500 " + Localisation.list[UIController.lang].shopgold + "!";
                 break;
         }
@@ -1242,15 +1241,14 @@ public class ShopMenu : MonoBehaviour
 
 
         // Range(0, 2) yields 0 or 1, so the reward button is offered again about half the time.
-        int random = Random.Range(0, 2);
-        if (random == 1)
+        if (Random.Range(0, 2) == 1)
             rewardButton.SetActive(true);
         else
             rewardButton.SetActive(false);
 
         // Coins are added last, after the window has closed. An interrupted coroutine therefore
         // pays nothing.
-        ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") + sruwa);
+        ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") + coins);
         StopCoroutine(ADFinish());
         
     }
