@@ -8,8 +8,8 @@ using Random = UnityEngine.Random;
 
 /// <summary>
 /// Shop screen for fifteen character skins. Ownership is stored as "Character1" to "Character15",
-/// set to 1 when owned, and the worn skin is "Player", 1 to 15. Preview index numb and the skins
-/// array are 0-based, so numb n maps to "Character(n+1)", to Player value n+1 and to skins[n].
+/// set to 1 when owned, and the worn skin is "Player", 1 to 15. previewIndex and the skins array
+/// are 0-based, so previewIndex n maps to "Character(n+1)", to Player value n+1 and to skins[n].
 /// </summary>
 public class ShopMenu : MonoBehaviour
 {
@@ -23,7 +23,7 @@ public class ShopMenu : MonoBehaviour
     /// Preview index, kept in 0 to skins.Length-1 only by the clamp in Update. lRow and rRow may
     /// push it one step outside that range until the next redraw.
     /// </summary>
-    private int numb;
+    private int previewIndex;
     public GameObject PlayerMesh;
     public GameObject PlayerMeshMenu;
     
@@ -44,7 +44,7 @@ public class ShopMenu : MonoBehaviour
     /// preview once and then sets it true. Every action that changes what should be shown clears
     /// it.
     /// </summary>
-    private bool doit;
+    private bool previewDrawn;
 
     public GameObject sword;
     
@@ -57,8 +57,8 @@ public class ShopMenu : MonoBehaviour
 	void Start ()
     {
         isMenu = false;
-        numb= 0;
-        doit = false;
+        previewIndex= 0;
+        previewDrawn = false;
        
 
         // Defaults are written only when "Player" has never been saved, so an existing save is
@@ -482,36 +482,36 @@ public class ShopMenu : MonoBehaviour
     void Update()
     {
         // GetKey is true on every frame the key is held, so Check runs each of those frames. This
-        // puts the saved skin back on the models, and clearing doit makes the open preview redraw
-        // over it.
+        // puts the saved skin back on the models, and clearing previewDrawn makes the open preview
+        // redraw over it.
         if (Input.GetKey(KeyCode.Escape))
         {
             Check();
-            doit = false;
+            previewDrawn = false;
         }
         // Rebuilds the preview once per change instead of every frame, and only while the shop is
         // open.
-        if (isMenu &&! doit)
+        if (isMenu &&! previewDrawn)
         {
            
             // Clamping here lets lRow and rRow stay simple. For example, stepping right from index
-            // 14 sets numb to 15, which is pulled back to 14 here, so skins[numb] below stays in
-            // range.
-            if (numb < 0)
+            // 14 sets previewIndex to 15, which is pulled back to 14 here, so skins[previewIndex]
+            // below stays in range.
+            if (previewIndex < 0)
             {
-                numb = 0;
+                previewIndex = 0;
             }
-            if (numb > skins.Length - 1)
+            if (previewIndex > skins.Length - 1)
             {
-                numb = skins.Length - 1;
+                previewIndex = skins.Length - 1;
             }
             // The preview replaces the texture on PlayerMesh only. isMenuOff and the Escape key
             // restore the saved skin through Check.
-            PlayerMesh.GetComponent<Renderer>().material.mainTexture = skins[numb];
+            PlayerMesh.GetComponent<Renderer>().material.mainTexture = skins[previewIndex];
             // Each case sets all menu accessories and the shared hair, because the previous
             // preview may have turned any of them on. A price text must match the threshold for
             // the same index in BuyButton, for example "10 000" here and 10000 there for index 1.
-            switch (numb)
+            switch (previewIndex)
             {
                 case 0:
                     SkinName.text = "";
@@ -525,7 +525,7 @@ public class ShopMenu : MonoBehaviour
                         buyBtn.SetActive(false);
                         selectBtn.SetActive(true);
                         // The button reads "Selected" only when the previewed skin is the one
-                        // being worn, meaning Player equals numb+1.
+                        // being worn, meaning Player equals previewIndex+1.
                         if (ProtectedPrefs.GetInt("Player") == 1)
                         {
                             selectButtonText.text = "Selected";
@@ -887,7 +887,7 @@ public class ShopMenu : MonoBehaviour
                     break;
             }
             // Marks the preview as drawn until the next action or Escape clears the flag.
-            doit = true;
+            previewDrawn = true;
         }
     }
 
@@ -898,8 +898,8 @@ public class ShopMenu : MonoBehaviour
     /// </summary>
     public void lRow()
     {
-        numb = numb - 1;
-        doit = false;
+        previewIndex = previewIndex - 1;
+        previewDrawn = false;
     }
 
     /// <summary>
@@ -907,20 +907,21 @@ public class ShopMenu : MonoBehaviour
     /// </summary>
     public void rRow()
     {
-        numb = numb + 1;
-        doit = false;
+        previewIndex = previewIndex + 1;
+        previewDrawn = false;
     }
 
     /// <summary>
     /// Buys the previewed skin if the balance covers its price. The price is deducted and ownership
     /// is written together. For example, 12 000 coins buying index 1 leaves 2 000 and sets
     /// "Character2" to 1. A short balance changes nothing. Buying does not change "Player", so the
-    /// skin must still be selected. Clearing doit makes the preview swap the buy button for select.
+    /// skin must still be selected. Clearing previewDrawn makes the preview swap the buy button for
+    /// select.
     /// </summary>
     public void BuyButton()
     {
-        doit = false;
-        if (numb == 0)
+        previewDrawn = false;
+        if (previewIndex == 0)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 0)
             {
@@ -928,7 +929,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins"));
             }
         }
-        else if (numb == 1)
+        else if (previewIndex == 1)
         {
             // The thresholds here must match the price texts drawn in Update for the same index.
             if (ProtectedPrefs.GetInt("Coins") >= 10000)
@@ -937,7 +938,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 10000);
             }
         }
-        else if (numb == 2)
+        else if (previewIndex == 2)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 25000)
             {
@@ -945,7 +946,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 25000);
             }
         }
-        else if (numb == 3)
+        else if (previewIndex == 3)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 35000)
             {
@@ -953,7 +954,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 35000);
             }
         }
-        else if (numb == 4)
+        else if (previewIndex == 4)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 50000)
             {
@@ -961,7 +962,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 50000);
             }
         }
-        else if (numb == 5)
+        else if (previewIndex == 5)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 70000)
             {
@@ -969,7 +970,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 70000);
             }
         }
-        else if (numb == 6)
+        else if (previewIndex == 6)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 90000)
             {
@@ -977,7 +978,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 90000);
             }
         }
-        else if (numb == 7)
+        else if (previewIndex == 7)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 100000)
             {
@@ -985,7 +986,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 100000);
             }
         }
-        else if (numb == 8)
+        else if (previewIndex == 8)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 115000)
             {
@@ -993,7 +994,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 115000);
             }
         }
-        else if (numb == 9)
+        else if (previewIndex == 9)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 125000)
             {
@@ -1001,7 +1002,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 125000);
             }
         }
-        else if (numb == 10)
+        else if (previewIndex == 10)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 135000)
             {
@@ -1009,7 +1010,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 135000);
             }
         }
-        else if (numb == 11)
+        else if (previewIndex == 11)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 150000)
             {
@@ -1017,7 +1018,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 150000);
             }
         }
-        else if (numb == 12)
+        else if (previewIndex == 12)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 199000)
             {
@@ -1025,7 +1026,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 199000);
             }
         }
-        else if (numb == 13)
+        else if (previewIndex == 13)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 199000)
             {
@@ -1033,7 +1034,7 @@ public class ShopMenu : MonoBehaviour
                 ProtectedPrefs.SetInt("Coins", ProtectedPrefs.GetInt("Coins") - 199000);
             }
         }
-        else if (numb == 14)
+        else if (previewIndex == 14)
         {
             if (ProtectedPrefs.GetInt("Coins") >= 199000)
             {
@@ -1044,83 +1045,83 @@ public class ShopMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Makes the previewed skin the worn one, writing Player as numb+1. Any index outside 1 to 14,
-    /// including 0, falls to the final else and stores 1. Ownership is not checked here. Update
-    /// only activates selectBtn for owned skins.
+    /// Makes the previewed skin the worn one, writing Player as previewIndex+1. Any index outside 1
+    /// to 14, including 0, falls to the final else and stores 1. Ownership is not checked here.
+    /// Update only activates selectBtn for owned skins.
     /// </summary>
     public void SelectButton()
     {
         // The redraw changes the button text to "Selected" right away.
-        doit = false;
-        if (numb == 1)
+        previewDrawn = false;
+        if (previewIndex == 1)
         {
                 ProtectedPrefs.SetInt("Player", 2);
                 selectBtn.GetComponent<Button>().IsActive();
         }
-        else if (numb == 2)
+        else if (previewIndex == 2)
         { 
             ProtectedPrefs.SetInt("Player", 3);
             selectBtn.GetComponent<Button>().IsActive();
         }
-        else if (numb == 3)
+        else if (previewIndex == 3)
         {
             ProtectedPrefs.SetInt("Player", 4);
             selectBtn.GetComponent<Button>().IsActive();
         }
-        else if (numb == 4)
+        else if (previewIndex == 4)
         {
             ProtectedPrefs.SetInt("Player", 5);
             selectBtn.GetComponent<Button>().IsActive();
         }
-        else if (numb == 5)
+        else if (previewIndex == 5)
         {
             ProtectedPrefs.SetInt("Player", 6);
             selectBtn.GetComponent<Button>().IsActive();
         }
-        else if (numb == 6)
+        else if (previewIndex == 6)
         {
             ProtectedPrefs.SetInt("Player", 7);
             selectBtn.GetComponent<Button>().IsActive();
         }
-        else if (numb == 7)
+        else if (previewIndex == 7)
         {
             ProtectedPrefs.SetInt("Player", 8);
             selectBtn.GetComponent<Button>().IsActive();
         }
-        else if (numb == 8)
+        else if (previewIndex == 8)
         {
             ProtectedPrefs.SetInt("Player", 9);
             selectBtn.GetComponent<Button>().IsActive();
         }
-        else if (numb == 9)
+        else if (previewIndex == 9)
         {
             ProtectedPrefs.SetInt("Player", 10);
             selectBtn.GetComponent<Button>().IsActive();
             
         }
-        else if (numb == 10)
+        else if (previewIndex == 10)
         {
             ProtectedPrefs.SetInt("Player", 11);
             selectBtn.GetComponent<Button>().IsActive();
            
         }
-        else if (numb == 11)
+        else if (previewIndex == 11)
         {
             ProtectedPrefs.SetInt("Player", 12);
             selectBtn.GetComponent<Button>().IsActive();
           
         }
-        else if (numb == 12)
+        else if (previewIndex == 12)
         {
             ProtectedPrefs.SetInt("Player", 13);
             selectBtn.GetComponent<Button>().IsActive();
         }
-        else if (numb == 13)
+        else if (previewIndex == 13)
         {
             ProtectedPrefs.SetInt("Player", 14);
             selectBtn.GetComponent<Button>().IsActive();
         }
-        else if (numb == 14)
+        else if (previewIndex == 14)
         {
             ProtectedPrefs.SetInt("Player", 15);
             selectBtn.GetComponent<Button>().IsActive();
@@ -1134,13 +1135,13 @@ public class ShopMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Called when the shop opens. Clearing doit forces the first preview draw, because a preview
-    /// left from an earlier visit would otherwise not be redrawn.
+    /// Called when the shop opens. Clearing previewDrawn forces the first preview draw, because a
+    /// preview left from an earlier visit would otherwise not be redrawn.
     /// </summary>
     public void isMenuOn()
     {
         isMenu = true;
-        doit = false;
+        previewDrawn = false;
     }
 
     /// <summary>
